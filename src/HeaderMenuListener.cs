@@ -15,7 +15,7 @@ public class HeaderMenuListener : MonoBehaviour {
     public Text playerName;
 
 
-    int PLayerAvatarNumber;
+    int PlayerAvatarNumber;
     public Image PlayerAvatar;
     public static HeaderMenuListener Share;
     /// <summary>
@@ -49,9 +49,9 @@ public class HeaderMenuListener : MonoBehaviour {
     {
        // Avatar sprites are named by player index minus 13, the same offset UserProfileData adds
        // to button numbers. Player 15 loads "CharacterAvatar/2".
-       PLayerAvatarNumber=  GameConstants.getCurrentPlayer() -13;
-        Debug.Log("number issss "+PLayerAvatarNumber);
-        PlayerAvatar.sprite = Resources.Load<Sprite>("CharacterAvatar/" + PLayerAvatarNumber);
+       PlayerAvatarNumber=  GameConstants.getCurrentPlayer() -13;
+        Debug.Log("number issss "+PlayerAvatarNumber);
+        PlayerAvatar.sprite = Resources.Load<Sprite>("CharacterAvatar/" + PlayerAvatarNumber);
         playerName.text = UFE.config.characters[GameConstants.getCurrentPlayer()].characterName;
     }
 
