@@ -19,7 +19,7 @@ public class UserProfileData : MonoBehaviour
 
     public GameObject[] locks;
 
-    private string name;
+    private string playerName;
     private int age;
 
     public GameObject Set1GameObject;
@@ -89,12 +89,12 @@ public class UserProfileData : MonoBehaviour
     public void okBtnClicked()
     {
       
-        name = nameLabel.text;
+        playerName = nameLabel.text;
 
         // An empty label leaves the previously saved name in place.
         if (nameLabel.text != string.Empty)
         {
-            PlayerPrefs.SetString("playerName", name);
+            PlayerPrefs.SetString("playerName", playerName);
 
         }
         if (GameObject.FindGameObjectWithTag("Header") != null)
